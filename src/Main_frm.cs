@@ -612,7 +612,7 @@ namespace LandaTec
                             txtCurrent.Text = Conversions.ToString(Conversion.Val(txtCurrent.Text) - Conversion.Val(txtSteps.Text));
                             if (Versioned.IsNumeric(txtCurrent.Text))
                             {
-                                driverProfile.WriteValue(s_csDriverID, "Lastpos", txtCurrent.Text, "");
+                                driverProfile.WriteValue(s_csDriverID, "LastPos", txtCurrent.Text, "");
                                 send_lastpos(Conversions.ToInteger(txtCurrent.Text));
                             }
                         }
@@ -725,7 +725,7 @@ namespace LandaTec
                             txtCurrent.Text = Conversions.ToString(Conversion.Val(txtCurrent.Text) + Conversion.Val(txtSteps.Text));
                             if (Versioned.IsNumeric(txtCurrent.Text))
                             {
-                                driverProfile.WriteValue(s_csDriverID, "Lastpos", txtCurrent.Text, "");
+                                driverProfile.WriteValue(s_csDriverID, "LastPos", txtCurrent.Text, "");
                                 send_lastpos(Conversions.ToInteger(txtCurrent.Text));
                             }
                         }

@@ -371,6 +371,7 @@ namespace LandaTec
             btnConnect.Text = "Connect";
             DisableFormFontrols();
             tmrTemp.Enabled = false;
+            tmrCurrent.Enabled = false;
         }
 
         /// <summary>

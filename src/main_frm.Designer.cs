@@ -711,13 +711,13 @@ namespace LandaTec
             float[] y_minus_mnyarray = new float[] { 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F };
             float[] multarray = new float[] { 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F };
 
-            n = -1;
+            n = 0;
             int loopTo = Information.UBound(xvals, 1);
             for (i = 0; i <= loopTo; i++)
             {
-                n += 1;
                 if (xvals[i] == 0F)
                     break;
+                n += 1;
                 xbar += xvals[i];
             }
             // get averages
@@ -734,7 +734,7 @@ namespace LandaTec
                 ybar += yvals[i];
             }
             ybar /= n;
-            int loopTo2 = n;
+            int loopTo2 = n - 1;
             for (i = 0; i <= loopTo2; i++)
             {
                 if (xvals[i] == 0F)

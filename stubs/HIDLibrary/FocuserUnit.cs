@@ -18,6 +18,8 @@ namespace HIDLibrary
         public int SlopeTenths;
         public bool SlopePositive = true;
         public bool Reverse, Tracking, Ignore, Fahrenheit;
+        // Set by the host's hello (201), cleared by its goodbye (202).
+        public bool Connected;
         // +1 running out, -1 running in, 0 stopped.
         public int Running;
         public byte[] Firmware = { 1, 2, 0 };
@@ -28,6 +30,8 @@ namespace HIDLibrary
         {
             switch (report[1])
             {
+                case 201: Connected = true; break;
+                case 202: Connected = false; break;
                 case 74: Speed = report[2]; break;
                 case 76: Reply()[2] = (byte)Speed; break;
                 case 198: Array.Copy(Firmware, 0, Reply(), 1, 3); break;

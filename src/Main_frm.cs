@@ -282,8 +282,8 @@ namespace LandaTec
                 HidDeviceList = HIDLibrary.HidDevices.Enumerate(0x4D8, 0xF966);
                 if (HidDeviceList.Length == 0)
                 {
-                    MessageBox.Show("No LandaTec Unit Detected.", "LandaTec v1.2", MessageBoxButtons.OK);
                     DisableFormFontrols();
+                    MessageBox.Show("No LandaTec Unit Detected.", "LandaTec v1.2", MessageBoxButtons.OK);
                     return;
                 }
 

@@ -139,7 +139,8 @@ namespace LandaTec.Tests
         {
             Environment.SetEnvironmentVariable("HID_SIM_UNPLUGGED", "1");
             Open();
-            Assert.Equal(new[] { "No LandaTec Unit Detected." }, Answer(DialogResult.OK, () => f.btnConnect.PerformClick()));
+            // The message stands open past a temperature tick, as a user leaves it.
+            Assert.Equal(new[] { "No LandaTec Unit Detected." }, Answer(DialogResult.OK, () => f.btnConnect.PerformClick(), 2500));
             Assert.False(f.Focus_In.Enabled);
             Assert.Equal("&Connect", f.btnConnect.Text);
         }

@@ -89,20 +89,21 @@ namespace LandaTec.Tests
             }
         }
 
-        // Runs act; each modal form that it opens is handed to onShown once, which must close it.
-        protected static void Modal(Action<Form> onShown, Action act)
+        // Runs act; each modal form that it opens is handed to onShown once, after it has stood
+        // open for holdMs, and onShown must close it.
+        protected static void Modal(Action<Form> onShown, Action act, int holdMs = 0)
         {
-            var seen = new HashSet<Form>();
+            var firstSeen = new Dictionary<Form, DateTime>();
+            var handed = new HashSet<Form>();
             using (var timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        if (open.Modal && open.Visible && seen.Add(open))
-                        {
-                            onShown(open);
-                        }
+                        if (!open.Modal || !open.Visible || handed.Contains(open)) continue;
+                        if (!firstSeen.ContainsKey(open)) firstSeen[open] = DateTime.Now;
+                        if (DateTime.Now >= firstSeen[open].AddMilliseconds(holdMs) && handed.Add(open)) onShown(open);
                     }
                 };
                 timer.Start();
@@ -111,14 +112,14 @@ namespace LandaTec.Tests
         }
 
         // Runs act, answers every message box it shows and returns their texts.
-        protected static List<string> Answer(DialogResult answer, Action act)
+        protected static List<string> Answer(DialogResult answer, Action act, int holdMs = 0)
         {
             var texts = new List<string>();
             Modal(box =>
             {
                 texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
                 box.DialogResult = answer;
-            }, act);
+            }, act, holdMs);
             return texts;
         }
     }

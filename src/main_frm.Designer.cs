@@ -1059,19 +1059,19 @@ namespace LandaTec
             //
             // pb_dv
             //
-            this.pb_dv.Location = new System.Drawing.Point(388, 30);
+            this.pb_dv.Location = new System.Drawing.Point(388, 170);
             this.pb_dv.Name = "pb_dv";
-            this.pb_dv.Size = new System.Drawing.Size(97, 100);
+            this.pb_dv.Size = new System.Drawing.Size(97, 230);
             //
             // pb_nv
             //
-            this.pb_nv.Location = new System.Drawing.Point(388, 30);
+            this.pb_nv.Location = new System.Drawing.Point(388, 170);
             this.pb_nv.Name = "pb_nv";
-            this.pb_nv.Size = new System.Drawing.Size(97, 100);
+            this.pb_nv.Size = new System.Drawing.Size(97, 230);
             //
             // lblTemp
             //
-            this.lblTemp.Location = new System.Drawing.Point(388, 140);
+            this.lblTemp.Location = new System.Drawing.Point(388, 30);
             this.lblTemp.Name = "lblTemp";
             this.lblTemp.Size = new System.Drawing.Size(97, 30);
             this.lblTemp.Text = "";
@@ -1080,41 +1080,41 @@ namespace LandaTec
             // lblDeluxe
             //
             this.lblDeluxe.AutoSize = true;
-            this.lblDeluxe.Location = new System.Drawing.Point(388, 175);
+            this.lblDeluxe.Location = new System.Drawing.Point(388, 62);
             this.lblDeluxe.Name = "lblDeluxe";
             this.lblDeluxe.Text = "Deluxe";
             //
             // lblFirmware
             //
             this.lblFirmware.AutoSize = true;
-            this.lblFirmware.Location = new System.Drawing.Point(388, 200);
+            this.lblFirmware.Location = new System.Drawing.Point(388, 82);
             this.lblFirmware.Name = "lblFirmware";
             this.lblFirmware.Text = "Firmware";
             //
             // lblFirm1
             //
             this.lblFirm1.AutoSize = true;
-            this.lblFirm1.Location = new System.Drawing.Point(388, 220);
+            this.lblFirm1.Location = new System.Drawing.Point(388, 100);
             this.lblFirm1.Name = "lblFirm1";
             this.lblFirm1.Text = "";
             //
             // lblFirm2
             //
             this.lblFirm2.AutoSize = true;
-            this.lblFirm2.Location = new System.Drawing.Point(413, 220);
+            this.lblFirm2.Location = new System.Drawing.Point(413, 100);
             this.lblFirm2.Name = "lblFirm2";
             this.lblFirm2.Text = "";
             //
             // lblFirm3
             //
             this.lblFirm3.AutoSize = true;
-            this.lblFirm3.Location = new System.Drawing.Point(438, 220);
+            this.lblFirm3.Location = new System.Drawing.Point(438, 100);
             this.lblFirm3.Name = "lblFirm3";
             this.lblFirm3.Text = "";
             //
             // Button2
             //
-            this.Button2.Location = new System.Drawing.Point(388, 250);
+            this.Button2.Location = new System.Drawing.Point(388, 122);
             this.Button2.Name = "Button2";
             this.Button2.Size = new System.Drawing.Size(97, 40);
             this.Button2.Text = "Unlink &ASCOM";
@@ -1281,68 +1281,68 @@ namespace LandaTec
             // lblPre
             //
             this.lblPre.AutoSize = true;
-            this.lblPre.Location = new System.Drawing.Point(10, 178);
+            this.lblPre.Location = new System.Drawing.Point(275, 178);
             this.lblPre.Name = "lblPre";
             this.lblPre.Text = "Presets";
             //
             // btnP1
             //
-            this.btnP1.Location = new System.Drawing.Point(70, 173);
+            this.btnP1.Location = new System.Drawing.Point(10, 175);
             this.btnP1.Name = "btnP1";
-            this.btnP1.Size = new System.Drawing.Size(70, 23);
+            this.btnP1.Size = new System.Drawing.Size(60, 23);
             this.btnP1.Text = "P1";
             this.btnP1.Click += new System.EventHandler(this.btnP1_Click);
             //
             // btnP2
             //
-            this.btnP2.Location = new System.Drawing.Point(145, 173);
+            this.btnP2.Location = new System.Drawing.Point(75, 175);
             this.btnP2.Name = "btnP2";
-            this.btnP2.Size = new System.Drawing.Size(70, 23);
+            this.btnP2.Size = new System.Drawing.Size(60, 23);
             this.btnP2.Text = "P2";
             this.btnP2.Click += new System.EventHandler(this.btnP2_Click);
             //
             // btnP3
             //
-            this.btnP3.Location = new System.Drawing.Point(220, 173);
+            this.btnP3.Location = new System.Drawing.Point(140, 175);
             this.btnP3.Name = "btnP3";
-            this.btnP3.Size = new System.Drawing.Size(70, 23);
+            this.btnP3.Size = new System.Drawing.Size(60, 23);
             this.btnP3.Text = "P3";
             this.btnP3.Click += new System.EventHandler(this.btnP3_Click);
             //
             // btnP4
             //
-            this.btnP4.Location = new System.Drawing.Point(295, 173);
+            this.btnP4.Location = new System.Drawing.Point(205, 175);
             this.btnP4.Name = "btnP4";
-            this.btnP4.Size = new System.Drawing.Size(70, 23);
+            this.btnP4.Size = new System.Drawing.Size(60, 23);
             this.btnP4.Text = "P4";
             this.btnP4.Click += new System.EventHandler(this.btnP4_Click);
             //
             // txtP1
             //
-            this.txtP1.Location = new System.Drawing.Point(70, 200);
+            this.txtP1.Location = new System.Drawing.Point(10, 202);
             this.txtP1.Name = "txtP1";
-            this.txtP1.Size = new System.Drawing.Size(70, 20);
+            this.txtP1.Size = new System.Drawing.Size(60, 20);
             this.txtP1.Leave += new System.EventHandler(this.txtP1_Leave);
             //
             // txtP2
             //
-            this.txtP2.Location = new System.Drawing.Point(145, 200);
+            this.txtP2.Location = new System.Drawing.Point(75, 202);
             this.txtP2.Name = "txtP2";
-            this.txtP2.Size = new System.Drawing.Size(70, 20);
+            this.txtP2.Size = new System.Drawing.Size(60, 20);
             this.txtP2.Leave += new System.EventHandler(this.txtP2_Leave);
             //
             // txtP3
             //
-            this.txtP3.Location = new System.Drawing.Point(220, 200);
+            this.txtP3.Location = new System.Drawing.Point(140, 202);
             this.txtP3.Name = "txtP3";
-            this.txtP3.Size = new System.Drawing.Size(70, 20);
+            this.txtP3.Size = new System.Drawing.Size(60, 20);
             this.txtP3.Leave += new System.EventHandler(this.txtP3_Leave);
             //
             // txtP4
             //
-            this.txtP4.Location = new System.Drawing.Point(295, 200);
+            this.txtP4.Location = new System.Drawing.Point(205, 202);
             this.txtP4.Name = "txtP4";
-            this.txtP4.Size = new System.Drawing.Size(70, 20);
+            this.txtP4.Size = new System.Drawing.Size(60, 20);
             this.txtP4.Leave += new System.EventHandler(this.txtP4_Leave);
             //
             // lblAbs

@@ -569,7 +569,7 @@ namespace LandaTec
                 {
                     // Only numeric text reaches this point. Values outside 1 to 999 are rejected
                     // with a message and nothing is sent.
-                    steps = Convert.ToInt16(txtSteps.Text);
+                    steps = Conversions.ToInteger(txtSteps.Text);
                     if (steps < 1 | steps > 999)
                     {
                         MessageBox.Show("Please enter a value between 1 and 999 in the Steps input field.", "LandaTec", MessageBoxButtons.OK);
@@ -609,7 +609,7 @@ namespace LandaTec
                         // keep track of movement if protection controls are turned off
                         if (!(chkIgnore.Checked & chkTrack.Checked))
                         {
-                            txtCurrent.Text = Conversions.ToString(Conversion.Val(txtCurrent.Text) - Conversion.Val(txtSteps.Text));
+                            txtCurrent.Text = Conversions.ToString(Conversion.Val(txtCurrent.Text) - steps);
                             if (Versioned.IsNumeric(txtCurrent.Text))
                             {
                                 driverProfile.WriteValue(s_csDriverID, "LastPos", txtCurrent.Text, "");
@@ -684,7 +684,7 @@ namespace LandaTec
                 tmrSample.Enabled = false;
                 if (Versioned.IsNumeric(txtSteps.Text))
                 {
-                    steps = Convert.ToInt16(txtSteps.Text);
+                    steps = Conversions.ToInteger(txtSteps.Text);
                     if (steps < 1 | steps > 999)
                     {
                         MessageBox.Show("Please enter a value between 1 and 999 in the Steps input field.", "LandaTec", MessageBoxButtons.OK);
@@ -722,7 +722,7 @@ namespace LandaTec
                         // keep track of movement if protection controls are turned off
                         if (!(chkIgnore.Checked & chkTrack.Checked))
                         {
-                            txtCurrent.Text = Conversions.ToString(Conversion.Val(txtCurrent.Text) + Conversion.Val(txtSteps.Text));
+                            txtCurrent.Text = Conversions.ToString(Conversion.Val(txtCurrent.Text) + steps);
                             if (Versioned.IsNumeric(txtCurrent.Text))
                             {
                                 driverProfile.WriteValue(s_csDriverID, "LastPos", txtCurrent.Text, "");

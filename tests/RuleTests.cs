@@ -22,6 +22,13 @@ namespace LandaTec.Tests
             }
             Assert.Equal(5000, unit.Position);
             Assert.Equal("5000", Get("LastPos"));
+            // A decimal count is rounded: 2.5 goes out as 2 steps.
+            f.txtSteps.Text = "2.5";
+            Mouse(f.Focus_In, "OnMouseDown");
+            Assert.Equal("4998|4998", f.txtCurrent.Text + "|" + unit.Position);
+            Assert.True(f.tmrTemp.Enabled && f.tmrCurrent.Enabled);
+            Mouse(f.Focus_Out, "OnMouseDown");
+            Assert.Equal("5000|5000", f.txtCurrent.Text + "|" + Get("LastPos"));
             // Ignoring compensation while tracking leaves the position to the unit: only the
             // step count (300 = 1 * 256 + 44) moves it.
             f.chkIgnore.Checked = f.chkTrack.Checked = true;

@@ -300,7 +300,7 @@ namespace LandaTec
         {
             if (Information.IsNumeric(txtNewPos.Text))
             {
-                int newpos = Convert.ToInt32(txtNewPos.Text);
+                int newpos = Conversions.ToInteger(txtNewPos.Text);
 
                 if (newpos < 0 | newpos > 65535)
                 {
@@ -308,7 +308,7 @@ namespace LandaTec
                     return;
                 }
 
-                int oldpos = Convert.ToInt32(txtCurrent.Text);
+                int oldpos = Conversions.ToInteger(txtCurrent.Text);
                 moveto(oldpos, newpos);
                 if (Conversions.ToBoolean(loggingenabled))
                 {
@@ -416,7 +416,7 @@ namespace LandaTec
         {
             if (Information.IsNumeric(txtP1.Text))
             {
-                int newpos = Convert.ToInt32(txtP1.Text);
+                int newpos = Conversions.ToInteger(txtP1.Text);
 
                 if (newpos < 0 | newpos > 65535)
                 {
@@ -424,7 +424,7 @@ namespace LandaTec
                     return;
                 }
 
-                int oldpos = Convert.ToInt32(txtCurrent.Text);
+                int oldpos = Conversions.ToInteger(txtCurrent.Text);
                 if (Conversions.ToBoolean(loggingenabled))
                 {
                     StreamWriter sw = new StreamWriter(logfile, true);
@@ -445,7 +445,7 @@ namespace LandaTec
         {
             if (Information.IsNumeric(txtP2.Text))
             {
-                int newpos = Convert.ToInt32(txtP2.Text);
+                int newpos = Conversions.ToInteger(txtP2.Text);
 
                 if (newpos < 0 | newpos > 65535)
                 {
@@ -453,7 +453,7 @@ namespace LandaTec
                     return;
                 }
 
-                int oldpos = Convert.ToInt32(txtCurrent.Text);
+                int oldpos = Conversions.ToInteger(txtCurrent.Text);
                 if (Conversions.ToBoolean(loggingenabled))
                 {
                     StreamWriter sw = new StreamWriter(logfile, true);
@@ -474,7 +474,7 @@ namespace LandaTec
         {
             if (Information.IsNumeric(txtP3.Text))
             {
-                int newpos = Convert.ToInt32(txtP3.Text);
+                int newpos = Conversions.ToInteger(txtP3.Text);
 
                 if (newpos < 0 | newpos > 65535)
                 {
@@ -482,7 +482,7 @@ namespace LandaTec
                     return;
                 }
 
-                int oldpos = Convert.ToInt32(txtCurrent.Text);
+                int oldpos = Conversions.ToInteger(txtCurrent.Text);
                 if (Conversions.ToBoolean(loggingenabled))
                 {
                     StreamWriter sw = new StreamWriter(logfile, true);
@@ -503,7 +503,7 @@ namespace LandaTec
         {
             if (Information.IsNumeric(txtP4.Text))
             {
-                int newpos = Convert.ToInt32(txtP4.Text);
+                int newpos = Conversions.ToInteger(txtP4.Text);
 
                 if (newpos < 0 | newpos > 65535)
                 {
@@ -511,7 +511,7 @@ namespace LandaTec
                     return;
                 }
 
-                int oldpos = Convert.ToInt32(txtCurrent.Text);
+                int oldpos = Conversions.ToInteger(txtCurrent.Text);
                 if (Conversions.ToBoolean(loggingenabled))
                 {
                     StreamWriter sw = new StreamWriter(logfile, true);

@@ -101,6 +101,9 @@ namespace LandaTec.Tests
             Assert.Equal("5250", f.txtCurrent.Text);
             Assert.Equal("5250", Get("LastPos"));
             Assert.Equal(5250, unit.Position);
+            f.txtNewPos.Text = "5100.4";
+            f.btnGoto.PerformClick();
+            Assert.Equal("5100", f.txtCurrent.Text);
         }
 
         [Fact]
@@ -113,6 +116,9 @@ namespace LandaTec.Tests
             f.btnP1.PerformClick();
             Assert.Equal("1500", f.txtCurrent.Text);
             Assert.Equal(1500, unit.Position);
+            f.txtP2.Text = "2500.4";
+            f.btnP2.PerformClick();
+            Assert.Equal(2500, unit.Position);
         }
 
         [Fact]

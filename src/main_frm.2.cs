@@ -237,7 +237,7 @@ namespace LandaTec
                         }
                         else
                         {
-                            temp = tmptemp * -1;
+                            temp = tmptemp;
                         }
                     }
                 }

@@ -570,7 +570,7 @@ namespace LandaTec
             // NOTE: We don't pass any of these exceptions forwards - this is good!
             try
             {
-                string sign;
+                string sign = "";
                 bool x = fillbuffer(100, 00, 00, 00, 00, 00, 00, 00, 00, 00);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
@@ -585,7 +585,6 @@ namespace LandaTec
                         else
                             temp *= -1;
                         lasttemp1 = temp;
-                        sign = "";
                         sign += Strings.Format(temp, "00.0") + "° C";
                     }
                     else
@@ -595,7 +594,6 @@ namespace LandaTec
                         temp = Convert.ToSingle(temp * 1.8 + 32);
                         if (temp >= 0)
                             sign = "+";
-                        sign = "";
                         sign += Strings.Format(temp, "00.0") + "° F";
                     }
 

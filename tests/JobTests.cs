@@ -169,7 +169,7 @@ namespace LandaTec.Tests
         {
             Connected();
             Raise(f.tmrTemp, "OnTick");
-            Assert.Equal("20.0° C", f.lblTemp.Text);
+            Assert.Equal("+20.0° C", f.lblTemp.Text);
             Assert.Equal(20f, f.currenttemp);
         }
 

@@ -101,7 +101,10 @@ namespace LandaTec.Tests
             Assert.Equal("-5.50", f.txtTemp01.Text);
             f.rdoDegF.Checked = true;
             Raise(f.tmrTemp, "OnTick");
-            Assert.Equal("22.1° F", f.lblTemp.Text);
+            Assert.Equal("+22.1° F", f.lblTemp.Text);
+            Environment.SetEnvironmentVariable("HID_SIM_TEMP", "-25");
+            f.btnSample.PerformClick();
+            Assert.Equal("-13.00", f.txtTemp02.Text);
             f.chkDisable.Checked = true;
             Raise(f.tmrTemp, "OnTick");
             Assert.Equal("", f.lblTemp.Text);

@@ -563,6 +563,7 @@ namespace LandaTec
             if (chkDisable.Checked)
             {
                 lblTemp.Text = "";
+                X.WriteValue(s_csDriverID, "IsTemp", "0");
                 return;
             }
 
@@ -607,6 +608,7 @@ namespace LandaTec
             }
             catch (Exception ex)
             {
+                X.WriteValue(s_csDriverID, "IsTemp", "0");
                 disconnect();
 
             }

@@ -715,13 +715,13 @@ namespace LandaTec
             int loopTo = Information.UBound(xvals, 1);
             for (i = 0; i <= loopTo; i++)
             {
-                if (xvals[i] == 0F)
+                if (yvals[i] == 0F)
                     break;
                 n += 1;
                 xbar += xvals[i];
             }
             // get averages
-            if (xbar == 0F)
+            if (n == 0)
                 // array is empty
                 return 0;
 
@@ -737,7 +737,7 @@ namespace LandaTec
             int loopTo2 = n - 1;
             for (i = 0; i <= loopTo2; i++)
             {
-                if (xvals[i] == 0F)
+                if (yvals[i] == 0F)
                     break;
                 x_minus_mnxarray[i] = xvals[i] - xbar;
                 y_minus_mnyarray[i] = yvals[i] - ybar;
@@ -745,6 +745,9 @@ namespace LandaTec
                 topline += multarray[i];
                 bottomline += x_minus_mnxarray[i] * x_minus_mnxarray[i];
             }
+            if (bottomline == 0F)
+                // all temperatures alike
+                return 0;
             return topline / bottomline;
         }
 
@@ -778,6 +781,7 @@ namespace LandaTec
                     else
                     {
                         MessageBox.Show("All position values must be numeric >0 and <65535.", "LandaTec", MessageBoxButtons.OK);
+                        return;
                     }
                 }
 
@@ -791,6 +795,7 @@ namespace LandaTec
                     else
                     {
                         MessageBox.Show("All temperature values must be numeric > -50 and < 150.", "LandaTec", MessageBoxButtons.OK);
+                        return;
                     }
                 }
 

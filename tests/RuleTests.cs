@@ -142,6 +142,13 @@ namespace LandaTec.Tests
                 again.Show();
                 Assert.Equal("4950|30|4", again.txtPos02.Text + "|" + again.txtTemp03.Text + "|" + again.samplecount);
             }
+            // A row at 0 degrees counts; a table at one temperature has no slope.
+            f.txtTemp01.Text = "0";
+            f.btnCalc.PerformClick();
+            Assert.Equal("-7.5000", f.txtSlope.Text);
+            f.txtTemp01.Text = f.txtTemp02.Text = f.txtTemp03.Text = "20";
+            f.btnCalc.PerformClick();
+            Assert.Equal("0.0000", f.txtSlope.Text);
         }
 
         [Fact]

@@ -467,9 +467,9 @@ namespace LandaTec
 
         /// <summary>
         /// Sends command 64 with the slope magnitude and a direction byte: 1 for zero or positive,
-        /// 0 for negative. DELUXE units take tenths, so 2.5 becomes 25. Other units take whole
-        /// steps, where Math.Round rounds half to even, so 2.5 becomes 2. The checked cast throws
-        /// if the magnitude exceeds 255.
+        /// 0 for negative. DELUXE units take tenths, so 2.5 becomes 25, and a magnitude past 25.5
+        /// goes out as 255, the most the byte holds. Other units take whole steps, where
+        /// Math.Round rounds half to even, so 2.5 becomes 2.
         /// </summary>
         private void sendslope(float slope)
         {
@@ -477,7 +477,7 @@ namespace LandaTec
             byte dir;
             if (DELUXE == true)
             {
-                tmpslope = checked((byte)Math.Round(Math.Abs(slope) * 10));
+                tmpslope = checked((byte)Math.Round(Math.Min(Math.Abs(slope) * 10, 255)));
             }
             else
             {

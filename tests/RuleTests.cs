@@ -83,6 +83,11 @@ namespace LandaTec.Tests
             Assert.Equal("-1.5", Get("Slope"));
             Assert.Equal(15, unit.SlopeTenths);
             Assert.False(unit.SlopePositive);
+            // The deluxe unit holds at most 25.5.
+            f.txtSlope.Text = "50";
+            Raise(f.txtSlope, "OnLostFocus");
+            Assert.Equal("50", Get("Slope"));
+            Assert.Equal(255, unit.SlopeTenths);
             f.DELUXE = false;
             f.txtSlope.Text = "2.5";
             Raise(f.txtSlope, "OnLostFocus");

@@ -322,8 +322,8 @@ namespace LandaTec
                     txtFSpeed.Text = Conversions.ToString(Conversions.ToInteger(driverProfile.GetValue(s_csDriverID, "FSpeed", "")));
                 }
 
-                // RevDirs drives both the mode radio buttons and the swap check box below.
-                if (Conversions.ToBoolean(driverProfile.GetValue(s_csDriverID, "RevDirs", "")))
+                // Slewmode drives the mode radio buttons; RevDirs drives the swap check box below.
+                if (Conversions.ToBoolean(driverProfile.GetValue(s_csDriverID, "Slewmode", "")))
                 {
                     rdoStep.Checked = true;
                     rdoCont.Checked = false;

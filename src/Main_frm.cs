@@ -34,7 +34,7 @@ namespace LandaTec
 			pb_dv.Visible = true;
 			pb_nv.Visible = false;
 			isexpanded = false;
-			DisableFormFontrols();
+			DisableFormControls();
 
 			if (!driverProfile.IsRegistered(s_csDriverID)) {
 				driverProfile.Register(s_csDriverID, s_csDriverDescription);
@@ -250,7 +250,7 @@ namespace LandaTec
 					MessageBox.Show("Software features remain disabled until ASCOM is disconnected", "CydeVel.2", MessageBoxButtons.OK);
 				}
 				else {
-					EnableFormFontrols();
+					EnableFormControls();
 					if (Conversions.ToBoolean(loggingenabled))
 					{
 						StreamWriter o_sw = new StreamWriter(logfile, true);
@@ -260,7 +260,7 @@ namespace LandaTec
 				}
 			}
 			else {
-				EnableFormFontrols();
+				EnableFormControls();
 			}
 
 			// The button caption is the connection state. "Connected" means this click
@@ -282,7 +282,7 @@ namespace LandaTec
                 HidDeviceList = HIDLibrary.HidDevices.Enumerate(0x4D8, 0xF966);
                 if (HidDeviceList.Length == 0)
                 {
-                    DisableFormFontrols();
+                    DisableFormControls();
                     MessageBox.Show("No LandaTec Unit Detected.", "LandaTec v1.2", MessageBoxButtons.OK);
                     return;
                 }

@@ -369,7 +369,7 @@ namespace LandaTec
                 emptybuffer();
             }
             btnConnect.Text = "Connect";
-            DisableFormFontrols();
+            DisableFormControls();
             tmrTemp.Enabled = false;
             tmrCurrent.Enabled = false;
         }
@@ -590,12 +590,12 @@ namespace LandaTec
             ASCOMLinked = Conversions.ToBoolean(p.GetValue(s_csDriverID, "ASCOMLinked", ""));
             if (ASCOMLinked == true)
             {
-                DisableFormFontrols();
+                DisableFormControls();
                 tmrTemp.Enabled = false;
             }
             else
             {
-                EnableFormFontrols();
+                EnableFormControls();
                 tmrTemp.Enabled = true;
             }
         }

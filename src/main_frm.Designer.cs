@@ -115,7 +115,7 @@ namespace LandaTec
 
 
         // Enable control for user
-        private void EnableFormFontrols()
+        private void EnableFormControls()
         {
 
             tmrTemp.Enabled = true;
@@ -198,7 +198,7 @@ namespace LandaTec
         }
 
         // Disable control for user
-        private void DisableFormFontrols()
+        private void DisableFormControls()
         {
 
             tmrTemp.Enabled = false;

@@ -190,8 +190,7 @@ namespace LandaTec
 				BufferOut[10] = b10;
 			}
 
-			bool retval = true;
-            return retval;
+            return true;
         }
 
         /// <summary>
@@ -225,7 +224,6 @@ namespace LandaTec
 			ASCOM.Helper.Profile driverProfile;
             int preset1, preset2, preset3, preset4;
             float slopef;
-            bool retval;
 
 			if (Conversions.ToBoolean(loggingenabled))
             {
@@ -299,7 +297,7 @@ namespace LandaTec
 
                 if (DELUXE)
                 {
-                    retval = fillbuffer(Convert.ToByte("76"));
+                    fillbuffer(76);
                     HidDevice.Write(BufferOut);
                     emptybuffer();
 
@@ -382,13 +380,13 @@ namespace LandaTec
                     chkIgnore.Checked = false;
                     // Command 56 goes out with no argument when Ignore is "0", and with argument 1
                     // otherwise.
-                    retval = fillbuffer(Convert.ToByte("56"));
+                    fillbuffer(56);
                     HidDevice.Write(BufferOut);
                     emptybuffer();
                 }
                 else {
                     chkIgnore.Checked = true;
-                    retval = fillbuffer(Convert.ToByte("56"), Convert.ToByte("1"));
+                    fillbuffer(56, 1);
                     HidDevice.Write(BufferOut);
                     emptybuffer();
                 }
@@ -405,7 +403,7 @@ namespace LandaTec
 
 
                 // read firmware version
-                retval = fillbuffer(Convert.ToByte("198"));
+                fillbuffer(198);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
 
@@ -416,7 +414,7 @@ namespace LandaTec
 
                 if (DELUXE)
                 {
-                    retval = fillbuffer(Convert.ToByte("201"));
+                    fillbuffer(201);
                     HidDevice.Write(BufferOut);
                     emptybuffer();
                 }
@@ -428,7 +426,7 @@ namespace LandaTec
                 if (DELUXE)
                 {
                     // get presets
-                    retval = fillbuffer(Convert.ToByte("52"));
+                    fillbuffer(52);
                     HidDevice.Write(BufferOut);
                     emptybuffer();
                     BufferRead = HidDevice.Read();
@@ -452,7 +450,7 @@ namespace LandaTec
                 if (DELUXE)
                 {
                     // read current
-                    retval = fillbuffer(Convert.ToByte("68"));
+                    fillbuffer(68);
                     HidDevice.Write(BufferOut);
                     emptybuffer();
 
@@ -472,7 +470,7 @@ namespace LandaTec
                 if (DELUXE)
                 {
                     // read slope
-                    retval = fillbuffer(Convert.ToByte("62"));
+                    fillbuffer(62);
                     HidDevice.Write(BufferOut);
                     emptybuffer();
 
@@ -511,7 +509,6 @@ namespace LandaTec
             HidDeviceData BufferRead;
             ASCOM.Helper.Profile driverProfile;
             int direction, speed, steps, steps_lsb, steps_msb, stepmode;
-            bool retval;
 
 			if (Conversions.ToBoolean(loggingenabled))
             {
@@ -547,7 +544,10 @@ namespace LandaTec
                 tmrSample.Enabled = false;
                 // The byte casts are checked, so a profile speed, direction or step mode outside 0
                 // to 255 throws OverflowException instead of being truncated.
-                retval = checked(fillbuffer((byte)106, (byte)speed, (byte)direction, (byte)stepmode));
+                checked
+                {
+                    fillbuffer(106, (byte)speed, (byte)direction, (byte)stepmode);
+                }
                 {
                     if (Conversions.ToBoolean(loggingenabled))
                     {
@@ -589,7 +589,10 @@ namespace LandaTec
                         // The arguments go in order: high step byte, low step byte, speed,
                         // direction, step mode. The casts are checked, so out-of-range profile
                         // values throw.
-                        retval = checked(fillbuffer((byte)104, (byte)steps_msb, (byte)steps_lsb, (byte)speed, (byte)direction, (byte)stepmode));
+                        checked
+                        {
+                            fillbuffer(104, (byte)steps_msb, (byte)steps_lsb, (byte)speed, (byte)direction, (byte)stepmode);
+                        }
                         {
                             if (Conversions.ToBoolean(loggingenabled))
                             {
@@ -631,7 +634,6 @@ namespace LandaTec
             HidDeviceData BufferRead;
             ASCOM.Helper.Profile driverProfile = new ASCOM.Helper.Profile();
             int direction, speed, steps, steps_lsb, steps_msb, stepmode;
-            bool retval;
 
 			if (Conversions.ToBoolean(loggingenabled))
             {
@@ -664,7 +666,10 @@ namespace LandaTec
                 tmrTemp.Enabled = false;
                 tmrCurrent.Enabled = false;
                 tmrSample.Enabled = false;
-                retval = checked(fillbuffer((byte)108, (byte)speed, (byte)direction, (byte)stepmode));
+                checked
+                {
+                    fillbuffer(108, (byte)speed, (byte)direction, (byte)stepmode);
+                }
                 {
                     if (Conversions.ToBoolean(loggingenabled))
                     {
@@ -702,7 +707,10 @@ namespace LandaTec
 
                         // The outward stepped move uses command 102, with the same argument order
                         // as the inward move.
-                        retval = checked(fillbuffer((byte)102, (byte)steps_msb, (byte)steps_lsb, (byte)speed, (byte)direction, (byte)stepmode));
+                        checked
+                        {
+                            fillbuffer(102, (byte)steps_msb, (byte)steps_lsb, (byte)speed, (byte)direction, (byte)stepmode);
+                        }
                         {
                             if (Conversions.ToBoolean(loggingenabled))
                             {

@@ -19,7 +19,7 @@ namespace LandaTec
             if (rdoCont.Checked == true)
             {
                 tmrTemp.Enabled = false;
-                bool x = fillbuffer(79, 00, 00, 00, 00, 00, 00, 00, 00, 00);
+                fillbuffer(79, 00, 00, 00, 00, 00, 00, 00, 00, 00);
 
                 HidDevice.Write(BufferOut);
                 emptybuffer();
@@ -34,7 +34,7 @@ namespace LandaTec
             if (rdoCont.Checked == true)
             {
                 tmrTemp.Enabled = false;
-                bool x = fillbuffer(81, 00, 00, 00, 00, 00, 00, 00, 00, 00);
+                fillbuffer(81, 00, 00, 00, 00, 00, 00, 00, 00, 00);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
                 tmrTemp.Enabled = true;
@@ -383,7 +383,10 @@ namespace LandaTec
                     dir = 102;
             }
 
-            bool x = checked(fillbuffer((byte)dir, (byte)MSB, (byte)LSB, (byte)fspd, (byte)revdirs, (byte)mode, 00, 00, 00, 00));
+            checked
+            {
+                fillbuffer((byte)dir, (byte)MSB, (byte)LSB, (byte)fspd, (byte)revdirs, (byte)mode, 00, 00, 00, 00);
+            }
 
             if (Conversions.ToBoolean(loggingenabled))
             {
@@ -542,7 +545,7 @@ namespace LandaTec
             txtFSpeed.Text = Conversions.ToString(TrackBar1.Value);
             X.DeviceTypeV = "Focuser";
             X.WriteValue(s_csDriverID, "FSpeed", txtFSpeed.Text);
-            bool x = fillbuffer(74, checked((byte)TrackBar1.Value), 00, 00, 00, 00, 00, 00, 00, 00);
+            fillbuffer(74, checked((byte)TrackBar1.Value), 00, 00, 00, 00, 00, 00, 00, 00);
             if (Conversions.ToBoolean(loggingenabled))
             {
                 StreamWriter sw = new StreamWriter(logfile, true);
@@ -572,7 +575,7 @@ namespace LandaTec
             try
             {
                 string sign = "";
-                bool x = fillbuffer(100, 00, 00, 00, 00, 00, 00, 00, 00, 00);
+                fillbuffer(100, 00, 00, 00, 00, 00, 00, 00, 00, 00);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
                 RxBuffer = HidDevice.Read();
@@ -645,13 +648,12 @@ namespace LandaTec
             {
                 DeviceTypeV = "Focuser"
             };
-            bool x;
             if (rdoDegC.Checked == true)
             {
                 X.WriteValue(s_csDriverID, "CorF", "C");
                 if (DELUXE)
                 {
-                    x = fillbuffer(54, 00, 00, 00, 00, 00, 00, 00, 00, 00);
+                    fillbuffer(54, 00, 00, 00, 00, 00, 00, 00, 00, 00);
                     HidDevice.Write(BufferOut);
                     emptybuffer();
                 }
@@ -661,7 +663,7 @@ namespace LandaTec
                 X.WriteValue(s_csDriverID, "CorF", "F");
                 if (DELUXE)
                 {
-                    x = fillbuffer(54, 01, 00, 00, 00, 00, 00, 00, 00, 00);
+                    fillbuffer(54, 01, 00, 00, 00, 00, 00, 00, 00, 00);
                     HidDevice.Write(BufferOut);
                     emptybuffer();
                 }
@@ -674,13 +676,12 @@ namespace LandaTec
             {
                 DeviceTypeV = "Focuser"
             };
-            bool x;
             if (rdoDegF.Checked == true)
             {
                 X.WriteValue(s_csDriverID, "CorF", "F");
                 if (DELUXE)
                 {
-                    x = fillbuffer(54, 01, 00, 00, 00, 00, 00, 00, 00, 00);
+                    fillbuffer(54, 01, 00, 00, 00, 00, 00, 00, 00, 00);
                     HidDevice.Write(BufferOut);
                     emptybuffer();
                 }
@@ -690,7 +691,7 @@ namespace LandaTec
                 X.WriteValue(s_csDriverID, "CorF", "C");
                 if (DELUXE)
                 {
-                    x = fillbuffer(54, 00, 00, 00, 00, 00, 00, 00, 00, 00);
+                    fillbuffer(54, 00, 00, 00, 00, 00, 00, 00, 00, 00);
                     HidDevice.Write(BufferOut);
                     emptybuffer();
                 }

@@ -195,7 +195,7 @@ namespace LandaTec
             float temp = 0f;
             try
             {
-                bool retval = fillbuffer(100, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+                fillbuffer(100, 0, 0, 0, 0, 0, 0, 0, 0, 0);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
                 var HidDeviceData = HidDevice.Read();
@@ -325,7 +325,6 @@ namespace LandaTec
             Profile p = new Profile();
             p.DeviceTypeV = "Focuser";
             tmrTemp.Enabled = false;
-            bool retval;
             if (chkSwap.Checked == true)
             {
                 if (Conversions.ToBoolean(loggingenabled))
@@ -335,7 +334,7 @@ namespace LandaTec
                     sw.Close();
                 }
                 p.WriteValue(s_csDriverID, "RevDirs", "1", "");
-                retval = fillbuffer(60, 1, 0, 0, 0, 0, 0, 0, 0, 0);
+                fillbuffer(60, 1, 0, 0, 0, 0, 0, 0, 0, 0);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
                 tmrTemp.Enabled = true;
@@ -349,7 +348,7 @@ namespace LandaTec
                     sw.WriteLine("REVDIR0" + "\r\n");
                     sw.Close();
                 }
-                retval = fillbuffer(60, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+                fillbuffer(60, 0, 0, 0, 0, 0, 0, 0, 0, 0);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
                 tmrTemp.Enabled = true;
@@ -364,7 +363,7 @@ namespace LandaTec
         {
             if ((HidDevice.IsConnected == true) & (DELUXE == true))
             {
-                bool retval = fillbuffer(202, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+                fillbuffer(202, 0, 0, 0, 0, 0, 0, 0, 0, 0);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
             }
@@ -384,14 +383,13 @@ namespace LandaTec
             p.DeviceTypeV = "Focuser";
 
             tmrTemp.Enabled = false;
-            bool retval;
             if (chkTrack.Checked == true)
             {
                 chkTrack1.Checked = true;
                 lasttemp = currenttemp;
                 p.WriteValue(s_csDriverID, "IsTracking", "1", "");
                 store_slope();
-                retval = fillbuffer(58, 1, 0, 0, 0, 0, 0, 0, 0, 0);
+                fillbuffer(58, 1, 0, 0, 0, 0, 0, 0, 0, 0);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
             }
@@ -399,7 +397,7 @@ namespace LandaTec
             {
                 chkTrack1.Checked = false;
                 p.WriteValue(s_csDriverID, "IsTracking", "0", "");
-                retval = fillbuffer(58, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+                fillbuffer(58, 0, 0, 0, 0, 0, 0, 0, 0, 0);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
             }
@@ -415,14 +413,13 @@ namespace LandaTec
             p.DeviceTypeV = "Focuser";
 
             tmrTemp.Enabled = false;
-            bool retval;
             if (chkTrack1.Checked == true)
             {
                 chkTrack.Checked = true;
                 lasttemp = currenttemp;
                 p.WriteValue(s_csDriverID, "IsTracking", "1", "");
                 store_slope();
-                retval = fillbuffer(58, 1, 0, 0, 0, 0, 0, 0, 0, 0);
+                fillbuffer(58, 1, 0, 0, 0, 0, 0, 0, 0, 0);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
             }
@@ -431,7 +428,7 @@ namespace LandaTec
                 chkTrack.Checked = false;
                 chkTrack1.Checked = false;
                 p.WriteValue(s_csDriverID, "IsTracking", "0", "");
-                retval = fillbuffer(58, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+                fillbuffer(58, 0, 0, 0, 0, 0, 0, 0, 0, 0);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
             }
@@ -495,7 +492,7 @@ namespace LandaTec
             // so after this returns.
             tmrTemp.Enabled = false;
             byte slopeval = (byte)Conversion.Int(tmpslope);
-            bool retval = fillbuffer(64, slopeval, dir, 0, 0, 0, 0, 0, 0, 0);
+            fillbuffer(64, slopeval, dir, 0, 0, 0, 0, 0, 0, 0);
             HidDevice.Write(BufferOut);
             emptybuffer();
         }
@@ -540,18 +537,17 @@ namespace LandaTec
             p.DeviceTypeV = "Focuser";
 
             tmrTemp.Enabled = false;
-            bool retval;
             if (chkIgnore.Checked == true)
             {
                 p.WriteValue(s_csDriverID, "Ignore", "1", "");
-                retval = fillbuffer(56, 1, 0, 0, 0, 0, 0, 0, 0, 0);
+                fillbuffer(56, 1, 0, 0, 0, 0, 0, 0, 0, 0);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
             }
             else
             {
                 p.WriteValue(s_csDriverID, "Ignore", "0", "");
-                retval = fillbuffer(56, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+                fillbuffer(56, 0, 0, 0, 0, 0, 0, 0, 0, 0);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
             }
@@ -785,7 +781,10 @@ namespace LandaTec
                 int L7 = checked((int)Math.Round(Conversion.Int(Preset4 / 256d)));
                 int L8 = checked(Preset4 - (L7 * 256));
                 // Command 50 carries the four presets as four high/low byte pairs, in order.
-                bool retval = checked(fillbuffer(50, (byte)L1, (byte)L2, (byte)L3, (byte)L4, (byte)L5, (byte)L6, (byte)L7, (byte)L8, 0));
+                checked
+                {
+                    fillbuffer(50, (byte)L1, (byte)L2, (byte)L3, (byte)L4, (byte)L5, (byte)L6, (byte)L7, (byte)L8, 0);
+                }
                 HidDevice.Write(BufferOut);
                 emptybuffer();
             }
@@ -824,7 +823,7 @@ namespace LandaTec
                 
                 byte L1 = Conversions.ToByte(Conversion.Int(Operators.DivideObject(newpos, 256)));
                 byte L2 = Conversions.ToByte(Operators.SubtractObject(newpos, checked(L1 * 256)));
-                bool retval = fillbuffer(66, L1, L2, 0, 0, 0, 0, 0, 0, 0);
+                fillbuffer(66, L1, L2, 0, 0, 0, 0, 0, 0, 0);
                 HidDevice.Write(BufferOut);
             }
         }

@@ -578,7 +578,7 @@ namespace LandaTec
                         // This splits the step count into high and low bytes. For example, 300
                         // gives msb 1 and lsb 44, since 1*256+44 = 300. Counts below 256 always
                         // give msb 0.
-                        steps_msb = Convert.ToInt16(steps / 256);
+                        steps_msb = steps / 256;
                         steps_lsb = Math.Abs(checked(steps - 256 * steps_msb));
                         if (steps < 256)
                         {
@@ -697,7 +697,7 @@ namespace LandaTec
                     else {
                         // This is the same high/low split as in the inward move. For example, 999
                         // gives msb 3 and lsb 231.
-                        steps_msb = Convert.ToInt16(steps / 256);
+                        steps_msb = steps / 256;
                         steps_lsb = Math.Abs(checked(steps - 256 * steps_msb));
                         if (steps < 256)
                         {

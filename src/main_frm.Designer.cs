@@ -570,7 +570,7 @@ namespace LandaTec
                 return;
             }
 
-            float temp = Conversions.ToSingle("0");
+            float temp = 0F;
             // NOTE: We don't pass any of these exceptions forwards - this is good!
             try
             {
@@ -609,7 +609,7 @@ namespace LandaTec
                 System.Threading.Thread.Sleep(500);
                 X.WriteValue(s_csDriverID, "IsTemp", "0");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 X.WriteValue(s_csDriverID, "IsTemp", "0");
                 disconnect();
@@ -705,7 +705,7 @@ namespace LandaTec
             int n = -1;
             int i;
             float topline = 0F;
-            float bottomline = Conversions.ToSingle("0");
+            float bottomline = 0F;
             float xbar = 0F;
             float ybar = 0F;
             float[] x_minus_mnxarray = new float[] { 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F, 0F };

@@ -48,15 +48,13 @@ namespace LandaTec
                 {
                     if ((Strings.InStr(c.Name, namepart, CompareMethod.Binary) != 0) && Versioned.IsNumeric(Strings.Right(c.Name, 2)) && Conversions.ToInteger(Strings.Right(c.Name, 2)) == idx)
                     {
-                        string ret = c.Text;
-                        return ret;
+                        return c.Text;
                     }
                 }
             }
             // Callers get this sentinel text, not an empty string, for an index with no matching
             // box.
-            string ret2 = "NotFound";
-            return ret2;
+            return "NotFound";
         }
 
         /// <summary>
@@ -115,18 +113,18 @@ namespace LandaTec
         {
             if (Operators.CompareString(btnConnect.Text, "&Connect", false) == 0)
             {
-                DialogResult mystat2 = MessageBox.Show("Connect to device first.", "LandaTec v1.2", MessageBoxButtons.OK);
+                MessageBox.Show("Connect to device first.", "LandaTec v1.2", MessageBoxButtons.OK);
                 return;
             }
             if (chkSample.Checked == true)
             {
                 if (!Versioned.IsNumeric(txtSample.Text) == true)
                 {
-                    DialogResult mystat = MessageBox.Show("Interval must be an integer > 0 and < 60.", "LandaTec", MessageBoxButtons.OK);
+                    MessageBox.Show("Interval must be an integer > 0 and < 60.", "LandaTec", MessageBoxButtons.OK);
                 }
                 else if ((Conversion.Val(txtSample.Text) <= 0d) | (Conversion.Val(txtSample.Text) > 60d))
                 {
-                    DialogResult mystat2 = MessageBox.Show("Interval must be an integer > 0 and < 60.", "LandaTec", MessageBoxButtons.OK);
+                    MessageBox.Show("Interval must be an integer > 0 and < 60.", "LandaTec", MessageBoxButtons.OK);
                 }
                 else
                 {
@@ -171,7 +169,7 @@ namespace LandaTec
                 else
                 {
                     tmrSample.Enabled = false;
-                    DialogResult mystat2 = MessageBox.Show("Stopped sampling.", "LandaTec v1.2", MessageBoxButtons.OK);
+                    MessageBox.Show("Stopped sampling.", "LandaTec v1.2", MessageBoxButtons.OK);
                 }
             }
         }
@@ -181,7 +179,7 @@ namespace LandaTec
             tmrSample.Enabled = false;
             btnSample.Enabled = true;
             btnStop.Enabled = false;
-            DialogResult mystat2 = MessageBox.Show("Stopped sampling.", "LandaTec v1.2", MessageBoxButtons.OK);
+            MessageBox.Show("Stopped sampling.", "LandaTec v1.2", MessageBoxButtons.OK);
         }
 
         /// <summary>
@@ -203,7 +201,7 @@ namespace LandaTec
                 // error and keeps temp at 0.
                 if (HidDeviceData.Data[5] != 34)
                 {
-                    DialogResult mystat = MessageBox.Show("Error communicating with device(Read Temp)." + HidDeviceData.Data[1].ToString(), "LandaTec", MessageBoxButtons.OK);
+                    MessageBox.Show("Error communicating with device(Read Temp)." + HidDeviceData.Data[1].ToString(), "LandaTec", MessageBoxButtons.OK);
                 }
                 else
                 {
@@ -245,8 +243,7 @@ namespace LandaTec
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception e = ex;
-                DialogResult mystat = MessageBox.Show("Error communicating with device(End Read Temp).", "LandaTec", MessageBoxButtons.OK);
+                MessageBox.Show("Error communicating with device(End Read Temp).", "LandaTec", MessageBoxButtons.OK);
                 ProjectData.ClearProjectError();
             }
             // The timer is turned back on even when the read failed.
@@ -453,7 +450,7 @@ namespace LandaTec
             {
                 if ((Conversions.ToInteger(txtCurrent.Text) < 0) | (Conversions.ToInteger(txtCurrent.Text) > 65535))
                 {
-                    DialogResult mystat = MessageBox.Show("Please enter a numeric value between 0 and 65535", "LandaTec v1.2", MessageBoxButtons.OK);
+                    MessageBox.Show("Please enter a numeric value between 0 and 65535", "LandaTec v1.2", MessageBoxButtons.OK);
                 }
                 else
                 {
@@ -491,8 +488,7 @@ namespace LandaTec
             // tmrTemp is turned off here and not turned back on; the callers that re-enable it do
             // so after this returns.
             tmrTemp.Enabled = false;
-            byte slopeval = (byte)Conversion.Int(tmpslope);
-            fillbuffer(64, slopeval, dir, 0, 0, 0, 0, 0, 0, 0);
+            fillbuffer(64, tmpslope, dir, 0, 0, 0, 0, 0, 0, 0);
             HidDevice.Write(BufferOut);
             emptybuffer();
         }
@@ -506,16 +502,16 @@ namespace LandaTec
             float tmp;
             if (!Versioned.IsNumeric(txtSlope.Text))
             {
-                DialogResult mystat = MessageBox.Show("Please enter a numeric value between -100 and 100", "LandaTec v1.2", MessageBoxButtons.OK);
-                txtSlope.Text = Conversions.ToString(0);
+                MessageBox.Show("Please enter a numeric value between -100 and 100", "LandaTec v1.2", MessageBoxButtons.OK);
+                txtSlope.Text = "0";
             }
             else
             {
 
                 if (Conversion.Val(txtSlope.Text) < -100 || Conversions.ToDouble(txtSlope.Text) > 100)
                 {
-                    DialogResult mystat2 = MessageBox.Show("Please enter a numeric value between -100 and 100", "LandaTec v1.2", MessageBoxButtons.OK);
-                    txtSlope.Text = Conversions.ToString(0);
+                    MessageBox.Show("Please enter a numeric value between -100 and 100", "LandaTec v1.2", MessageBoxButtons.OK);
+                    txtSlope.Text = "0";
                     return;
                 }
 
@@ -612,7 +608,7 @@ namespace LandaTec
             {
                 if ((Conversions.ToInteger(txtCurrent.Text) < 0) | (Conversions.ToInteger(txtCurrent.Text) > 65535))
                 {
-                    DialogResult mystat = MessageBox.Show("Please enter a numeric value between 0 and 65535", "LandaTec v1.2", MessageBoxButtons.OK);
+                    MessageBox.Show("Please enter a numeric value between 0 and 65535", "LandaTec v1.2", MessageBoxButtons.OK);
                 }
                 else
                 {
@@ -679,7 +675,7 @@ namespace LandaTec
             {
                 if ((Conversions.ToInteger(txtSize.Text) < 1) | (Conversions.ToInteger(txtSize.Text) > 100))
                 {
-                    DialogResult mystat = MessageBox.Show("Please enter a numeric value between 1 and 100", "LandaTec v1.2", MessageBoxButtons.OK);
+                    MessageBox.Show("Please enter a numeric value between 1 and 100", "LandaTec v1.2", MessageBoxButtons.OK);
                 }
                 else
                 {
@@ -701,7 +697,7 @@ namespace LandaTec
             {
                 if ((Conversions.ToInteger(txtP1.Text) < 1) | (Conversions.ToInteger(txtP1.Text) > 65535))
                 {
-                    DialogResult mystat = MessageBox.Show("Please enter a numeric value between 1 and 65535 (Preset 1)", "LandaTec v1.2", MessageBoxButtons.OK);
+                    MessageBox.Show("Please enter a numeric value between 1 and 65535 (Preset 1)", "LandaTec v1.2", MessageBoxButtons.OK);
                     err = 1;
                 }
                 else
@@ -717,7 +713,7 @@ namespace LandaTec
             {
                 if ((Conversions.ToInteger(txtP2.Text) < 1) | (Conversions.ToInteger(txtP2.Text) > 65535))
                 {
-                    DialogResult mystat = MessageBox.Show("Please enter a numeric value between 1 and 65535  (Preset 2)", "LandaTec v1.2", MessageBoxButtons.OK);
+                    MessageBox.Show("Please enter a numeric value between 1 and 65535  (Preset 2)", "LandaTec v1.2", MessageBoxButtons.OK);
                     err = 1;
                 }
                 else
@@ -734,7 +730,7 @@ namespace LandaTec
             {
                 if ((Conversions.ToInteger(txtP3.Text) < 1) | (Conversions.ToInteger(txtP3.Text) > 65535))
                 {
-                    DialogResult mystat = MessageBox.Show("Please enter a numeric value between 1 and 65535  (Preset 3)", "LandaTec v1.2", MessageBoxButtons.OK);
+                    MessageBox.Show("Please enter a numeric value between 1 and 65535  (Preset 3)", "LandaTec v1.2", MessageBoxButtons.OK);
                     err = 1;
                 }
                 else
@@ -751,7 +747,7 @@ namespace LandaTec
             {
                 if ((Conversions.ToInteger(txtP4.Text) < 1) | (Conversions.ToInteger(txtP4.Text) > 65535))
                 {
-                    DialogResult mystat = MessageBox.Show("Please enter a numeric value between 1 and 65535  (Preset 4)", "LandaTec v1.2", MessageBoxButtons.OK);
+                    MessageBox.Show("Please enter a numeric value between 1 and 65535  (Preset 4)", "LandaTec v1.2", MessageBoxButtons.OK);
                     err = 1;
                 }
                 else

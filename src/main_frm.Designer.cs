@@ -332,11 +332,11 @@ namespace LandaTec
             int dir = 0;
             HidDeviceData RxBuffer;
             int transpos;
-            ASCOM.Helper.Profile X = new ASCOM.Helper.Profile();
-            X.DeviceTypeV = "Focuser";
-            int fspd = checked((int)Math.Round(Conversion.Val(X.GetValue(s_csDriverID, "FSpeed"))));
+            ASCOM.Helper.Profile driverProfile = new ASCOM.Helper.Profile();
+            driverProfile.DeviceTypeV = "Focuser";
+            int fspd = checked((int)Math.Round(Conversion.Val(driverProfile.GetValue(s_csDriverID, "FSpeed"))));
             int MSB, LSB;
-            int mode = checked((int)Math.Round(Conversion.Val(X.GetValue(s_csDriverID, "StepMode"))));
+            int mode = checked((int)Math.Round(Conversion.Val(driverProfile.GetValue(s_csDriverID, "StepMode"))));
 
             if (Conversions.ToBoolean(loggingenabled))
             {
@@ -347,7 +347,7 @@ namespace LandaTec
 
             int revdirs;
 
-            revdirs = Conversions.ToInteger(X.GetValue(s_csDriverID, "RevDirs"));
+            revdirs = Conversions.ToInteger(driverProfile.GetValue(s_csDriverID, "RevDirs"));
             tmrTemp.Enabled = false;
 
             transpos = checked(-1 * (oldpos - newpos));
@@ -405,7 +405,7 @@ namespace LandaTec
             emptybuffer();
             // Read the reply from the device; it is not used here.
             RxBuffer = HidDevice.Read();
-            X.WriteValue(s_csDriverID, "LastPos", Conversions.ToString(newpos));
+            driverProfile.WriteValue(s_csDriverID, "LastPos", Conversions.ToString(newpos));
             send_lastpos(newpos);
             tmrTemp.Enabled = true;
             txtCurrent.Text = Conversions.ToString(newpos);
@@ -540,11 +540,11 @@ namespace LandaTec
 
         private void TrackBar1_MouseUp(object sender, MouseEventArgs e)
         {
-            ASCOM.Helper.Profile X = new ASCOM.Helper.Profile();
+            ASCOM.Helper.Profile driverProfile = new ASCOM.Helper.Profile();
             tmrTemp.Enabled = false;
             txtFSpeed.Text = Conversions.ToString(TrackBar1.Value);
-            X.DeviceTypeV = "Focuser";
-            X.WriteValue(s_csDriverID, "FSpeed", txtFSpeed.Text);
+            driverProfile.DeviceTypeV = "Focuser";
+            driverProfile.WriteValue(s_csDriverID, "FSpeed", txtFSpeed.Text);
             fillbuffer(74, checked((byte)TrackBar1.Value), 00, 00, 00, 00, 00, 00, 00, 00);
             if (Conversions.ToBoolean(loggingenabled))
             {
@@ -560,13 +560,13 @@ namespace LandaTec
         private void tmrTemp_Tick(object sender, EventArgs e)
         {
             HidDeviceData RxBuffer;
-            ASCOM.Helper.Profile X = new ASCOM.Helper.Profile();
-            X.DeviceTypeV = "Focuser";
-            X.WriteValue(s_csDriverID, "IsTemp", "1");
+            ASCOM.Helper.Profile driverProfile = new ASCOM.Helper.Profile();
+            driverProfile.DeviceTypeV = "Focuser";
+            driverProfile.WriteValue(s_csDriverID, "IsTemp", "1");
             if (chkDisable.Checked)
             {
                 lblTemp.Text = "";
-                X.WriteValue(s_csDriverID, "IsTemp", "0");
+                driverProfile.WriteValue(s_csDriverID, "IsTemp", "0");
                 return;
             }
 
@@ -607,11 +607,11 @@ namespace LandaTec
                 currenttemp = temp;
 
                 System.Threading.Thread.Sleep(500);
-                X.WriteValue(s_csDriverID, "IsTemp", "0");
+                driverProfile.WriteValue(s_csDriverID, "IsTemp", "0");
             }
             catch (Exception)
             {
-                X.WriteValue(s_csDriverID, "IsTemp", "0");
+                driverProfile.WriteValue(s_csDriverID, "IsTemp", "0");
                 disconnect();
 
             }
@@ -644,13 +644,13 @@ namespace LandaTec
 
         private void rdoDegC_CheckedChanged(object sender, EventArgs e)
         {
-            var X = new ASCOM.Helper.Profile
+            var driverProfile = new ASCOM.Helper.Profile
             {
                 DeviceTypeV = "Focuser"
             };
             if (rdoDegC.Checked == true)
             {
-                X.WriteValue(s_csDriverID, "CorF", "C");
+                driverProfile.WriteValue(s_csDriverID, "CorF", "C");
                 if (DELUXE)
                 {
                     fillbuffer(54, 00, 00, 00, 00, 00, 00, 00, 00, 00);
@@ -660,7 +660,7 @@ namespace LandaTec
             }
             else
             {
-                X.WriteValue(s_csDriverID, "CorF", "F");
+                driverProfile.WriteValue(s_csDriverID, "CorF", "F");
                 if (DELUXE)
                 {
                     fillbuffer(54, 01, 00, 00, 00, 00, 00, 00, 00, 00);
@@ -672,13 +672,13 @@ namespace LandaTec
 
         private void rdoDegF_CheckedChanged(object sender, EventArgs e)
         {
-            var X = new ASCOM.Helper.Profile
+            var driverProfile = new ASCOM.Helper.Profile
             {
                 DeviceTypeV = "Focuser"
             };
             if (rdoDegF.Checked == true)
             {
-                X.WriteValue(s_csDriverID, "CorF", "F");
+                driverProfile.WriteValue(s_csDriverID, "CorF", "F");
                 if (DELUXE)
                 {
                     fillbuffer(54, 01, 00, 00, 00, 00, 00, 00, 00, 00);
@@ -688,7 +688,7 @@ namespace LandaTec
             }
             else
             {
-                X.WriteValue(s_csDriverID, "CorF", "C");
+                driverProfile.WriteValue(s_csDriverID, "CorF", "C");
                 if (DELUXE)
                 {
                     fillbuffer(54, 00, 00, 00, 00, 00, 00, 00, 00, 00);
@@ -755,14 +755,14 @@ namespace LandaTec
         private void btnCalc_Click(object sender, EventArgs e)
         {
             int i;
-            ASCOM.Helper.Profile X;
+            ASCOM.Helper.Profile driverProfile;
             float slope;
             string strI;
             string strT;
             float[] doubTemps = new float[20];
             float[] doubPos = new float[20];
-            X = new ASCOM.Helper.Profile();
-            X.DeviceTypeV = "Focuser";
+            driverProfile = new ASCOM.Helper.Profile();
+            driverProfile.DeviceTypeV = "Focuser";
 
             SaveTempValues();
             i = 1;
@@ -807,7 +807,7 @@ namespace LandaTec
             txtSlope.Text = Strings.Format(slope, "0.0000");
             if (Information.IsNumeric(txtSlope.Text))
             {
-                X.WriteValue(s_csDriverID, "Slope", txtSlope.Text);
+                driverProfile.WriteValue(s_csDriverID, "Slope", txtSlope.Text);
             }
             store_slope();
         }

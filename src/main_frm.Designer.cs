@@ -757,10 +757,10 @@ namespace LandaTec
             int i;
             ASCOM.Helper.Profile driverProfile;
             float slope;
-            string strI;
-            string strT;
-            float[] doubTemps = new float[20];
-            float[] doubPos = new float[20];
+            string strPos;
+            string strTemp;
+            float[] temps = new float[20];
+            float[] positions = new float[20];
             driverProfile = new ASCOM.Helper.Profile();
             driverProfile.DeviceTypeV = "Focuser";
 
@@ -768,16 +768,16 @@ namespace LandaTec
             i = 1;
             do
             {
-                strI = ReadControlArray("txtPos", i);
-                strT = ReadControlArray("txtTemp", i);
-                if (string.IsNullOrEmpty(strI))
+                strPos = ReadControlArray("txtPos", i);
+                strTemp = ReadControlArray("txtTemp", i);
+                if (string.IsNullOrEmpty(strPos))
                     // no more entries
                     break;
-                if (Information.IsNumeric(strI))
+                if (Information.IsNumeric(strPos))
                 {
-                    if (Conversions.ToInteger(strI) > 0 & Conversions.ToInteger(strI) < 65535)
+                    if (Conversions.ToInteger(strPos) > 0 & Conversions.ToInteger(strPos) < 65535)
                     {
-                        doubPos[i - 1] = Conversions.ToSingle(strI);
+                        positions[i - 1] = Conversions.ToSingle(strPos);
                     }
                     else
                     {
@@ -786,12 +786,12 @@ namespace LandaTec
                     }
                 }
 
-                if (Information.IsNumeric(strT))
+                if (Information.IsNumeric(strTemp))
                 {
-                    if (Conversions.ToSingle(strT) > -50 & Conversions.ToSingle(strT) < 150)
+                    if (Conversions.ToSingle(strTemp) > -50 & Conversions.ToSingle(strTemp) < 150)
                     {
                         // Got a decent value so want to keep it
-                        doubTemps[i - 1] = Conversions.ToSingle(strT);
+                        temps[i - 1] = Conversions.ToSingle(strTemp);
                     }
                     else
                     {
@@ -803,7 +803,7 @@ namespace LandaTec
                 i += 1;
             }
             while (i <= 20);
-            slope = leastsquares(doubTemps, doubPos);
+            slope = leastsquares(temps, positions);
             txtSlope.Text = Strings.Format(slope, "0.0000");
             if (Information.IsNumeric(txtSlope.Text))
             {

@@ -196,23 +196,23 @@ namespace LandaTec
                 fillbuffer(100, 0, 0, 0, 0, 0, 0, 0, 0, 0);
                 HidDevice.Write(BufferOut);
                 emptybuffer();
-                var HidDeviceData = HidDevice.Read();
+                var BufferRead = HidDevice.Read();
                 // Byte 5 must equal 34 for the reply to be accepted. Any other value shows an
                 // error and keeps temp at 0.
-                if (HidDeviceData.Data[5] != 34)
+                if (BufferRead.Data[5] != 34)
                 {
-                    MessageBox.Show("Error communicating with device(Read Temp)." + HidDeviceData.Data[1].ToString(), "LandaTec", MessageBoxButtons.OK);
+                    MessageBox.Show("Error communicating with device(Read Temp)." + BufferRead.Data[1].ToString(), "LandaTec", MessageBoxButtons.OK);
                 }
                 else
                 {
                     // Bytes 2 and 3 are a big-endian magnitude in hundredths of a degree. For
                     // example, 9 and 196 give (9*256 + 196) / 100 = 25.00.
-                    float tmptemp = (float)(checked(HidDeviceData.Data[2] * 256 + HidDeviceData.Data[3]) / 100.0d);
+                    float tmptemp = (float)(checked(BufferRead.Data[2] * 256 + BufferRead.Data[3]) / 100.0d);
                     if (rdoDegC.Checked == true)
                     {
                         // Byte 4 holds the sign: 1 is positive, and anything else negates the
                         // value.
-                        if (HidDeviceData.Data[4] == 1)
+                        if (BufferRead.Data[4] == 1)
                         {
                             temp = tmptemp;
                         }
@@ -223,7 +223,7 @@ namespace LandaTec
                     }
                     else
                     {
-                        if (HidDeviceData.Data[4] != 1)
+                        if (BufferRead.Data[4] != 1)
                         {
                             tmptemp = tmptemp * -1;
                         }
@@ -768,18 +768,18 @@ namespace LandaTec
                 int Preset4 = Conversions.ToInteger(txtP4.Text);
                 // Each preset is split into a high byte and a low byte. For example, 1000 gives
                 // 1000 / 256 = 3 and 1000 - 768 = 232.
-                int L1 = checked((int)Math.Round(Conversion.Int(Preset1 / 256d)));
-                int L2 = checked(Preset1 - (L1 * 256));
-                int L3 = checked((int)Math.Round(Conversion.Int(Preset2 / 256d)));
-                int L4 = checked(Preset2 - (L3 * 256));
-                int L5 = checked((int)Math.Round(Conversion.Int(Preset3 / 256d)));
-                int L6 = checked(Preset3 - (L5 * 256));
-                int L7 = checked((int)Math.Round(Conversion.Int(Preset4 / 256d)));
-                int L8 = checked(Preset4 - (L7 * 256));
+                int preset1_msb = checked((int)Math.Round(Conversion.Int(Preset1 / 256d)));
+                int preset1_lsb = checked(Preset1 - (preset1_msb * 256));
+                int preset2_msb = checked((int)Math.Round(Conversion.Int(Preset2 / 256d)));
+                int preset2_lsb = checked(Preset2 - (preset2_msb * 256));
+                int preset3_msb = checked((int)Math.Round(Conversion.Int(Preset3 / 256d)));
+                int preset3_lsb = checked(Preset3 - (preset3_msb * 256));
+                int preset4_msb = checked((int)Math.Round(Conversion.Int(Preset4 / 256d)));
+                int preset4_lsb = checked(Preset4 - (preset4_msb * 256));
                 // Command 50 carries the four presets as four high/low byte pairs, in order.
                 checked
                 {
-                    fillbuffer(50, (byte)L1, (byte)L2, (byte)L3, (byte)L4, (byte)L5, (byte)L6, (byte)L7, (byte)L8, 0);
+                    fillbuffer(50, (byte)preset1_msb, (byte)preset1_lsb, (byte)preset2_msb, (byte)preset2_lsb, (byte)preset3_msb, (byte)preset3_lsb, (byte)preset4_msb, (byte)preset4_lsb, 0);
                 }
                 HidDevice.Write(BufferOut);
                 emptybuffer();
@@ -817,9 +817,9 @@ namespace LandaTec
             if (DELUXE == true)
             {
                 
-                byte L1 = Conversions.ToByte(Conversion.Int(Operators.DivideObject(newpos, 256)));
-                byte L2 = Conversions.ToByte(Operators.SubtractObject(newpos, checked(L1 * 256)));
-                fillbuffer(66, L1, L2, 0, 0, 0, 0, 0, 0, 0);
+                byte pos_msb = Conversions.ToByte(Conversion.Int(Operators.DivideObject(newpos, 256)));
+                byte pos_lsb = Conversions.ToByte(Operators.SubtractObject(newpos, checked(pos_msb * 256)));
+                fillbuffer(66, pos_msb, pos_lsb, 0, 0, 0, 0, 0, 0, 0);
                 HidDevice.Write(BufferOut);
             }
         }

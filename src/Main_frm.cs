@@ -506,7 +506,6 @@ namespace LandaTec
 
         private void Focus_In_MouseDown(object sender, MouseEventArgs e)
         {
-            HidDeviceData BufferRead;
             ASCOM.Helper.Profile driverProfile;
             int direction, speed, steps, steps_lsb, steps_msb, stepmode;
 
@@ -607,7 +606,7 @@ namespace LandaTec
                         emptybuffer();
 
                         //    This command always comes with a response
-                        BufferRead = HidDevice.Read();
+                        HidDevice.Read();
 
                         // keep track of movement if protection controls are turned off
                         if (!(chkIgnore.Checked & chkTrack.Checked))
@@ -631,7 +630,6 @@ namespace LandaTec
 
         private void Focus_Out_MouseDown(object sender, MouseEventArgs e)
         {
-            HidDeviceData BufferRead;
             ASCOM.Helper.Profile driverProfile = new ASCOM.Helper.Profile();
             int direction, speed, steps, steps_lsb, steps_msb, stepmode;
 
@@ -725,7 +723,7 @@ namespace LandaTec
                         emptybuffer();
 
                         //    This command always comes with a response
-                        BufferRead = HidDevice.Read();
+                        HidDevice.Read();
 
                         // keep track of movement if protection controls are turned off
                         if (!(chkIgnore.Checked & chkTrack.Checked))

@@ -330,7 +330,6 @@ namespace LandaTec
         {
             int steps;
             int dir = 0;
-            HidDeviceData RxBuffer;
             int transpos;
             ASCOM.Helper.Profile driverProfile = new ASCOM.Helper.Profile();
             driverProfile.DeviceTypeV = "Focuser";
@@ -404,7 +403,7 @@ namespace LandaTec
             // so that it is ready for the next use.
             emptybuffer();
             // Read the reply from the device; it is not used here.
-            RxBuffer = HidDevice.Read();
+            HidDevice.Read();
             driverProfile.WriteValue(s_csDriverID, "LastPos", Conversions.ToString(newpos));
             send_lastpos(newpos);
             tmrTemp.Enabled = true;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace LandaTec.Tests
 {
-    // One test a job of JOBS.md, each through the form as the program wires it.
+    // One test for each thing a user does with the panel, each through the form as the program wires it.
     public class JobTests : FormTest
     {
         [Fact]

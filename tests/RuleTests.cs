@@ -6,7 +6,7 @@ using Xunit;
 
 namespace LandaTec.Tests
 {
-    // The rules, branches and error paths that the jobs rest on.
+    // The rules, branches and error paths that the panel's controls rest on.
     public class RuleTests : FormTest
     {
         const string Range = "Please enter a numeric value between 0 and 65535";

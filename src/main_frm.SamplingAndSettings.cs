@@ -145,8 +145,8 @@ namespace LandaTec
                 // samplecount at 21.
                 if (samplecount >= 21)
                 {
-                    DialogResult mystat2 = MessageBox.Show("The maximum amount of samples have been taken.  Do you wish to continue adding samples at the beginning?", "LandaTec v1.2", MessageBoxButtons.YesNo);
-                    if (mystat2 == System.Windows.Forms.DialogResult.Yes)
+                    DialogResult dialogResult = MessageBox.Show("The maximum amount of samples have been taken.  Do you wish to continue adding samples at the beginning?", "LandaTec v1.2", MessageBoxButtons.YesNo);
+                    if (dialogResult == System.Windows.Forms.DialogResult.Yes)
                     {
                         samplecount = 1;
                     }
@@ -161,8 +161,8 @@ namespace LandaTec
             // Sample and Stop buttons as they are.
             if (samplecount >= 21)
             {
-                DialogResult mystat = MessageBox.Show("The maximum amount of samples have been taken.  Do you wish to continue adding samples at the beginning (click Yes) or stop sampling (click No)?", "LandaTec v1.2", MessageBoxButtons.YesNo);
-                if (mystat == System.Windows.Forms.DialogResult.Yes)
+                DialogResult dialogResult = MessageBox.Show("The maximum amount of samples have been taken.  Do you wish to continue adding samples at the beginning (click Yes) or stop sampling (click No)?", "LandaTec v1.2", MessageBoxButtons.YesNo);
+                if (dialogResult == System.Windows.Forms.DialogResult.Yes)
                 {
                     samplecount = 1;
                 }
